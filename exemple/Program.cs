@@ -23,7 +23,7 @@ namespace Quatevia.Lotas.Exemple
                 switch (args[0])
                 {
                     case "ano": parseur = Ano.Parse; break;
-                    case "rss": parseur = args.Length == 3 ? (ligne => Rapss.Parse(args[2], ligne)) : (Func<string, object>)Rapss.Parse; break;
+                    case "rss": parseur = args.Length == 3 ? (ligne => Rapss.Parse(args[2], ligne)) : Rapss.Parse; break;
                     case "tra": parseur = Tra.Parse; break;
                     case "sta": parseur = Sta.Parse; break;
                     case "dpa": parseur = StaDATA.ParseLignedpa; break;
